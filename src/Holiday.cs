@@ -3,8 +3,6 @@ using Welririx.Core;
 using Welririx.Core.Data;
 using Welririx.Core.Business;
 using System.Runtime.Serialization;
-using Welririx.Core.Utility;
-using Resource_Messages;
 
 namespace Welririx.Resources
 {

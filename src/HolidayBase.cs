@@ -4,10 +4,6 @@ using Welririx.Core;
 using Welririx.Core.Attributes;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
-using Welririx.Logging;
-
-// Import error/message catalog definitions.
-using Welririx.Resources.Resource_Messages;
 
 // Import standard namespaces.
 using System.Runtime.Serialization;

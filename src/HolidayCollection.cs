@@ -1,16 +1,11 @@
 using System;
 using Welririx.Core;
 using Welririx.Core.Data;
-using Welririx.Core.Data.Paging;
 using Welririx.Core.Business;
 using System.Xml.XPath;
 using Welririx.Core.Attributes;
-using Welririx.Core.Security;
-using Welririx.Core.Utility;
 using System.Runtime.Serialization;
-using Welririx.Logging.Context;
 using System.Xml.Serialization;
-using Resource_Messages;
 
 
 namespace Welririx.Resources

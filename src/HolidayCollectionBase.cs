@@ -4,10 +4,6 @@ using Welririx.Core;
 using Welririx.Core.Attributes;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
-using Welririx.Logging;
-
-// Import error/message catalog definitions.
-using Welririx.Resources.Resource_Messages;
 
 // Import standard namespaces.
 using System.Runtime.Serialization;
@@ -21,7 +17,7 @@ namespace Welririx.Resources
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCode("Business Component Generator Rev 8.4.0.0", "8.4.0.0")]
     public class HolidayCollectionBase // - HolidayCollectionBase
-        : ComponentCollection, IHolidayCollectionBase
+        : Welririx.Core.Business.ComponentCollection, IHolidayCollectionBase
     {
         // --------
         // Private Fields
