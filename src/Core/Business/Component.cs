@@ -74,10 +74,9 @@ namespace Welririx.Core.Business
 		/// <returns>Result.NoDataFound when there is no such row, a failed Result when the database fails.</returns>
 		public Result LoadByKey()
 		{
-			List<string> oColumns = new List<string>(Schema.Columns.Keys);
 			return Database.Run(m_Transaction, oCommand =>
 			{
-				oCommand.CommandText = "SELECT " + string.Join(", ", oColumns) + " FROM " + Schema.Name + KeyCondition(oCommand, false);
+				oCommand.CommandText = "SELECT " + string.Join(", ", Schema.Columns.Keys) + " FROM " + Schema.Name + KeyCondition(oCommand, false);
 				using (SqliteDataReader oReader = oCommand.ExecuteReader())
 				{
 					if (!oReader.Read()) return Result.NoDataFound;
@@ -148,7 +147,15 @@ namespace Welririx.Core.Business
 			if (m_Transaction != null) return Result.Success;
 			return Database.Try(() =>
 			{
-				m_Transaction = Database.Open().BeginTransaction();
+				SqliteConnection oConnection = Database.Open();
+				try
+				{
+					m_Transaction = oConnection.BeginTransaction();
+				}
+				finally
+				{
+					if (m_Transaction == null) oConnection.Dispose();
+				}
 				m_sTransactionContext = context;
 				return Result.Success;
 			});

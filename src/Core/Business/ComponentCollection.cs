@@ -82,7 +82,6 @@ namespace Welririx.Core.Business
 					return new Result(28022L, ResultSeverity.Error, LoadLocalString("Component_ErrorUnknownTable", oOperative.ProductFamily, oID?.TableName));
 				}
 			}
-			Type oChildType = GetType().Assembly.GetType(ChildMoniker, true);
 			Result oResult = Database.Run(null, oCommand =>
 			{
 				List<string> oConditions = new List<string>();
@@ -100,8 +99,7 @@ namespace Welririx.Core.Business
 				{
 					while (oReader.Read())
 					{
-						Component oChild = NewChild(oChildType);
-						oChild.Fill(oReader);
+						NewChild().Fill(oReader);
 					}
 				}
 				return m_Children.Count == 0 ? Result.NoDataFound : Result.Success;
@@ -113,9 +111,9 @@ namespace Welririx.Core.Business
 		/// <summary>
 		/// Creates a business object of the collection, with the collection as its parent.
 		/// </summary>
-		private Component NewChild(Type oChildType)
+		private Component NewChild()
 		{
-			Component oChild = (Component)Activator.CreateInstance(oChildType);
+			Component oChild = (Component)Activator.CreateInstance(GetType().Assembly.GetType(ChildMoniker, true));
 			oChild.m_Parent = this;
 			m_Children.Add(oChild);
 			return oChild;
@@ -155,12 +153,11 @@ namespace Welririx.Core.Business
 			SerializationInfo oInfo = m_SerializationInfo;
 			base.OnDeserialization(sender);
 			if (oInfo == null) return;
-			Type oChildType = GetType().Assembly.GetType(ChildMoniker, true);
 			m_Children.Clear();
 			int iCount = oInfo.GetInt32("Count");
 			for (int i = 0; i < iCount; i++)
 			{
-				NewChild(oChildType).ReadValues(oInfo, "Child" + i + ".");
+				NewChild().ReadValues(oInfo, "Child" + i + ".");
 			}
 		}
 
